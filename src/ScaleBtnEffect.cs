@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ScaleBtnEffect : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+		// Pulses the scale to 1.1 and back over 0.5 s each way, repeating forever.
+		iTween.ScaleTo(gameObject,iTween.Hash("x",1.1f,"y",1.1f,"time",0.5f,"easetype",iTween.EaseType.easeOutElastic,"loopType",iTween.LoopType.pingPong));
+	
+	}
+}
