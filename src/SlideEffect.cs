@@ -15,7 +15,7 @@ public class SlideEffect : MonoBehaviour {
 	private float speed;
 	private string  axis; 
 	void Start () {
-		
+		StartCoroutine (slideEffect (angle, time, speed, axis));
 	}
 	
 	// Update is called once per frame

@@ -42,4 +42,85 @@ public class GameTests
 		Assert.EndsWith ("level 1" + Environment.NewLine, buttons);
 		Assert.EndsWith ("quit" + Environment.NewLine, Play ("key Escape", 0));
 	}
+
+	[Fact]
+	public void SelectionSwitchesTrucksAndKeepsTheChoice ()
+	{
+		Assert.Contains ("AdsHandler.ShowAdmobInterstitial", Play ("click forward", 1));
+		Assert.Equal (new[] { false, true, true, false }, new[] { "char1", "char2", "back", "forward" }.Select (name => GameObject.Find (name) != null));
+		Play ("click back");
+		Assert.Equal (new[] { true, false, false, true }, new[] { "char1", "char2", "back", "forward" }.Select (name => GameObject.Find (name) != null));
+		Assert.EndsWith ("level 2" + Environment.NewLine, Play ("click forward;click char2"));
+		GameManager game = GameManager.Instance;
+		Assert.Equal (new[] { false, true, false, true }, new[] { game.truck1, game.truck2, game.char1, game.char2 });
+		string escape = Play ("key Escape", 1);
+		Assert.Contains ("AdsHandler.InitializeAdmobInterstitial", escape);
+		Assert.EndsWith ("level 0" + Environment.NewLine, escape);
+	}
+
+	[Fact]
+	public void DriveOutTakesTheChosenTruckToTheFinalScene ()
+	{
+		Play ("click play;click char1", 0);
+		string drive = Play ("wait 10.4;show truck2", 3);
+		GameObject truck = GameObject.Find ("truck1");
+		Assert.True (truck.transform.position.x < 7.8f);
+		drive += Play ("wait 0.1");
+		Assert.Contains ("Advertisement.Show", drive);
+		Assert.Contains ("truck2 pos -9.00 -1.00 rot 0.00 scale 1.00 1.00 inactive", drive);
+		Assert.Equal (7.89f, truck.transform.position.x, 2);
+		Assert.EndsWith ("level 4" + Environment.NewLine, drive);
+		Assert.EndsWith ("level 2" + Environment.NewLine, Play ("key Escape", 3));
+	}
+
+	[Fact]
+	public void FinalSceneParksTheTruckAndAnswersItsButtons ()
+	{
+		Play ("click play;click char1", 0);
+		string final = Play ("wait 1.5;show gear;show truck;wait 9;show truck1;show tk2dCamera;show truck (1);wait 1;show truck (1);show btn", 4);
+		Assert.Contains ("AdsHandler.ShowChartboost", final);
+		Assert.Contains ("gear pos 0.00 4.00 rot -120.00 ", final);
+		Assert.Contains ("truck pos 0.00 7.48 ", final);
+		Assert.Contains ("truck1 pos 6.94 -1.00 ", final);
+		Assert.Contains ("tk2dCamera pos 9.56 0.00 ", final);
+		string[] wheel = final.Split (Environment.NewLine).Where (line => line.StartsWith ("truck (1)")).ToArray ();
+		Assert.Equal (wheel[0], wheel[1]);
+		Assert.Contains ("btn pos 0.00 1.30 ", final);
+		string colours = Play ("click color;show truck1;click color;show truck1;click color;show truck1;click color;show truck1;click color;show truck1;click addon;show truck");
+		Assert.Equal (new[] { "2.1", "2.2", "2.3", "2.4", "2.1", "1.2" }, colours.Split (Environment.NewLine).Where (line => line.Contains ("sprite")).Select (line => line.Split ("tractor-")[1]));
+		Assert.Contains ("sprite tractor-2.1", Play ("click color;show truck1", 4));
+		Assert.EndsWith ("level 0" + Environment.NewLine, Play ("click home"));
+		Assert.EndsWith ("level 1" + Environment.NewLine, Play ("click replay", 4));
+	}
+
+	[Fact]
+	public void EffectsKeepToTheNumbersInTheirComments ()
+	{
+		Assert.Contains ("wheel pos 4.50 2.00 rot -540.00 ", Play ("wait 12;show wheel", 0));
+		Assert.Contains ("wheel pos 4.50 2.00 rot -45.00 ", Play ("wait 13;show wheel"));
+
+		string selection = Play ("wait 0.5;show forward;show char1", 1);
+		Assert.Contains ("forward pos 4.20 0.00 ", selection);
+		Assert.Contains ("char1 pos 0.00 0.00 rot 0.00 scale 1.10 1.10", selection);
+		Assert.Contains ("forward pos 4.00 0.00 ", Play ("wait 0.5;show forward"));
+		Assert.False (SlideEffect.isSlideEffectDone);
+		Assert.Contains ("board pos 0.00 2.50 rot 90.00 ", Play ("wait 0.5;show board"));
+		Assert.True (SlideEffect.isSlideEffectDone);
+		Assert.NotNull (GameObject.Find ("board").GetComponent<SlideEffect> ());
+		Play ("wait 0.1");
+		Assert.Null (GameObject.Find ("board").GetComponent<SlideEffect> ());
+
+		string drive = Play ("wait 2;show cloud;show tyre;show collision;show partical1", 3);
+		Assert.Contains ("cloud pos 0.00 2.50 ", drive);
+		Assert.Contains ("tyre pos 0.00 -1.50 rot -35.00 ", drive);
+		Assert.Contains ("collision pos 0.00 -2.00 rot 0.00 scale 1.00 1.00 order 50", drive);
+		Assert.Contains ("partical1 pos 0.00 -2.00 rot 0.00 scale 1.00 1.00 order 50", drive);
+		Assert.True (GameObject.Find ("partical1").GetComponent<ParticleSystem> ().isPlaying);
+		Material road = GameObject.Find ("road").GetComponent<Renderer> ().sharedMaterial;
+		Assert.Equal (0.2f, road.GetTextureOffset ("_MainTex").x, 3);
+		Play ("wait 8.25");
+		Assert.Equal (0.025f, road.GetTextureOffset ("_MainTex").x, 3);
+		Play ("key Escape");
+		Assert.Equal (0.5f, road.GetTextureOffset ("_MainTex").x);
+	}
 }

@@ -5,9 +5,18 @@ using UnityEngine;
 
 static class Scenes
 {
+	/// <summary>
+	/// The road's material is an asset: it outlives the scene, as bgScrollling expects.
+	/// </summary>
+	static readonly Material roadMaterial = new Material ();
+
 	public static void Register ()
 	{
 		Engine.scenes[0] = MainMenu;
+		Engine.scenes[1] = Selection;
+		Engine.scenes[3] = DriveOut;
+		Engine.scenes[4] = Final;
+		roadMaterial.SetTextureOffset ("_MainTex", new Vector2 (0.5f, 0));
 	}
 
 	static GameObject Make (string name, float x, float y, GameObject parent = null)
@@ -15,6 +24,12 @@ static class Scenes
 		GameObject made = new GameObject (name);
 		made.transform.parent = parent?.transform;
 		made.transform.localPosition = new Vector3 (x, y, 0);
+		return made;
+	}
+
+	static GameObject Hidden (GameObject made)
+	{
+		made.SetActive (false);
 		return made;
 	}
 
@@ -32,6 +47,20 @@ static class Scenes
 		return made;
 	}
 
+	static GameObject Sprite (GameObject made, float alpha = 1, params string[] sprites)
+	{
+		tk2dSprite sprite = made.AddComponent<tk2dSprite> ();
+		sprite.color = new Color (1, 1, 1, alpha);
+		if (sprites.Length > 0)
+			sprite.Collection = new tk2dSpriteCollectionData { spriteNames = sprites };
+		return made;
+	}
+
+	static string[] Tractors (string prefix)
+	{
+		return new[] { prefix + 1, prefix + 2, prefix + 3, prefix + 4 };
+	}
+
 	static void MainMenu ()
 	{
 		Camera ("Main Camera");
@@ -41,5 +70,53 @@ static class Scenes
 		Button (Make ("play", 0, -6), menu, "play");
 		Button (Make ("more", -2.5f, -6), menu, "more");
 		Button (Make ("rate", 2.5f, -6), menu, "rate");
+		Make ("wheel", 4.5f, 2).AddComponent<LoopRotate> ();
+	}
+
+	static void Selection ()
+	{
+		Camera ("Main Camera");
+		GameObject selection = Make ("SelectionChar", 0, 0);
+		SelectionChar chooser = selection.AddComponent<SelectionChar> ();
+		chooser.char1 = Button (Make ("char1", 0, 0), selection, "truck1");
+		chooser.char2 = Hidden (Button (Make ("char2", 0, 0), selection, "truck2"));
+		chooser.back = Hidden (Button (Make ("back", -4, 0), selection, "Char_S", 1));
+		chooser.forward = Button (Make ("forward", 4, 0), selection, "Char_S", 2);
+		chooser.forward.AddComponent<LeftArrowEffect> ();
+		chooser.char1.AddComponent<ScaleBtnEffect> ();
+		chooser.char2.AddComponent<ScaleBtnEffect> ();
+		Make ("board", 0, 2.5f).AddComponent (new SlideEffect (90f, 1f, 0f, "z"));
+	}
+
+	static void DriveOut ()
+	{
+		Camera ("Main Camera");
+		Make ("scene4", 0, 0).AddComponent<scene4> ().charc = new[] { Hidden (Make ("truck1", -9, -1)), Hidden (Make ("truck2", -9, -1)) };
+		GameObject road = Make ("road", 0, -2.5f);
+		road.AddComponent<Renderer> ().sharedMaterial = roadMaterial;
+		road.AddComponent<bgScrollling> ().speed = 0.1f;
+		foreach (string effect in new[] { "collision", "partical1" })
+		{
+			GameObject particles = Make (effect, 0, -2);
+			particles.AddComponent<ParticleSystem> ();
+			particles.AddComponent<Renderer> ();
+		}
+		Make ("cloud", 6, 2.5f).AddComponent<ScrollScript> ();
+		Make ("tyre", 0, -1.5f).AddComponent<Rotation> ();
+	}
+
+	static void Final ()
+	{
+		Camera ("tk2dCamera");
+		GameObject final = Make ("finalscene", 0, 0);
+		final.AddComponent<finalscene> ().charc = new[] { Hidden (Sprite (Make ("truck1", -3, -1), 1, Tractors ("tractor-2."))), Hidden (Sprite (Make ("truck2", -3, -1), 1, Tractors ("tractor-1."))) };
+		for (int i = 1; i <= 3; i++)
+			Make ("truck (" + i + ")", -4 + i, -1.8f);
+		GameObject panel = Make ("btn", 0, -6);
+		string[] buttons = { "home", "replay", "more", "color", "addon" }, messages = { "home", "replay", "moreBtn", "trackcolor", "tractoradon" };
+		for (int i = 0; i < buttons.Length; i++)
+			Button (Make (buttons[i], -4 + 2 * i, 0, panel), final, messages[i]);
+		Sprite (Make ("truck", 0, 5), 1, Tractors ("tractor-1."));
+		Make ("gear", 0, 4).AddComponent<rotate> ();
 	}
 }
