@@ -10,6 +10,14 @@ using Xunit;
 public class GameTests
 {
 	/// <summary>
+	/// The six repair steps as a player goes through them, up to the click on the fuel handle.
+	/// </summary>
+	const string Repair = "click btn1;wait 1.2;drag btn1tool 0 -0.6 6;wait 1.5;click btn2;wait 1.2;drag btn2tool 0 -0.6 6;wait 1.5;" +
+		"click btn3;wait 13;click btn4;wait 1.2;drag btn4tool 2.4 -1.2 0.5;wait 6;drag btn4tool -1.5 -1.2 0.5;wait 6;drag btn4tool -2.5 -1.2 0.5;wait 7;" +
+		"click btn5;wait 1.2;drag btn5tool 2.9 -0.8 0.5;wait 6;drag btn5tool 1.4 -0.9 0.5;wait 6;drag btn5tool -3.3 -0.8 0.5;wait 7;" +
+		"click btn6;wait 2.5;click fuelhandle";
+
+	/// <summary>
 	/// Plays the commands, separated by ';', and returns what the game printed. With a level, the
 	/// game starts afresh at that scene.
 	/// </summary>
@@ -25,6 +33,11 @@ public class GameTests
 		}
 		Player.Run (new StringReader (commands.Replace (';', '\n')));
 		return output.ToString ();
+	}
+
+	static float Alpha (string name)
+	{
+		return GameObject.Find (name).GetComponent<tk2dSprite> ().color.a;
 	}
 
 	[Fact]
@@ -122,5 +135,37 @@ public class GameTests
 		Assert.Equal (0.025f, road.GetTextureOffset ("_MainTex").x, 3);
 		Play ("key Escape");
 		Assert.Equal (0.5f, road.GetTextureOffset ("_MainTex").x);
+	}
+
+	[Theory]
+	[InlineData (1)]
+	[InlineData (2)]
+	public void RepairRunsThroughAllSixSteps (int truck)
+	{
+		Play (truck == 1 ? "click play;click char1" : "click play;click forward;click char2", 0);
+		scene2 workshop = GameObject.Find ("scene2").GetComponent<scene2> ();
+		Play (Repair);
+		foreach (string mark in new[] { "spray1", "mud1", "mud2", "mud3", "weld1", "weld2", "weld3", "tyre1inflat", "tyre2inflat", "tyre3inflat", "scratch1", "scratch2", "scratch3" })
+			Assert.True (Alpha (mark) <= 0, mark);
+		GameObject[] sparks = { workshop.spark1, workshop.spark2, workshop.spark3, workshop.spark4, workshop.spark5, workshop.spark6 };
+		Assert.Equal (new[] { truck == 1, truck == 1, truck == 1, truck == 2, truck == 2, truck == 2 }, sparks.Select (spark => spark.activeSelf));
+		Assert.Contains ("level 3", Play ("wait 6"));
+	}
+
+	[Fact]
+	public void RepairStepsKeepTheirOrder ()
+	{
+		string locked = Play ("click play;click char1;click btn2;click btn3;click btn4;click btn5;click btn6;click fuelhandle", 0);
+		foreach (string button in new[] { "btn2", "btn3", "btn4", "btn5", "btn6", "fuelhandle" })
+			Assert.Contains (button + " is disabled", locked);
+		Assert.Contains ("btn1tool pos 4.30 -0.50 ", Play ("click btn1;wait 1.2;drag btn1tool 3 2 1;show btn1tool"));
+		Assert.Equal (0, Alpha ("spray1"));
+		int spray = Repair.IndexOf ("drag btn1tool");
+		Play (Repair.Substring (spray, Repair.IndexOf ("drag btn4tool") - spray));
+		string pump = Play ("drag btn4tool -1.5 -1.2 0.5;wait 1;show btn4tool;click btn5");
+		Assert.Contains ("btn4tool pos 3.80 -1.20 ", pump);
+		Assert.Equal (1, Alpha ("tyre2inflat"));
+		Assert.Contains ("btn5 is disabled", pump);
+		Assert.EndsWith ("level 1" + Environment.NewLine, Play ("key Escape"));
 	}
 }

@@ -14,6 +14,7 @@ static class Scenes
 	{
 		Engine.scenes[0] = MainMenu;
 		Engine.scenes[1] = Selection;
+		Engine.scenes[2] = Workshop;
 		Engine.scenes[3] = DriveOut;
 		Engine.scenes[4] = Final;
 		roadMaterial.SetTextureOffset ("_MainTex", new Vector2 (0.5f, 0));
@@ -86,6 +87,51 @@ static class Scenes
 		chooser.char1.AddComponent<ScaleBtnEffect> ();
 		chooser.char2.AddComponent<ScaleBtnEffect> ();
 		Make ("board", 0, 2.5f).AddComponent (new SlideEffect (90f, 1f, 0f, "z"));
+	}
+
+	/// <summary>
+	/// The tools are root objects, since Drag's target boxes are in world units and its parking
+	/// spots in local ones.
+	/// </summary>
+	static void Workshop ()
+	{
+		Camera ("Main Camera");
+		GameObject workshop = Make ("scene2", 0, 0);
+		scene2 repair = workshop.AddComponent<scene2> ();
+		GameObject[] sparks = new GameObject[6];
+		repair.truck1 = Truck ("truck1", sparks, 0);
+		repair.truck2 = Truck ("truck2", sparks, 3);
+		repair.spark1 = sparks[0];
+		repair.spark2 = sparks[1];
+		repair.spark3 = sparks[2];
+		repair.spark4 = sparks[3];
+		repair.spark5 = sparks[4];
+		repair.spark6 = sparks[5];
+		for (int i = 1; i <= 6; i++)
+			Button (Make ("btn" + i, -6.25f + i * 1.5f, -3), workshop, "btn" + i + "click");
+		Button (Sprite (Make ("fuelhandle", 9, 0.5f)), workshop, "fuelpipeclick");
+		Sprite (Make ("fuelimage", -10, 0.5f));
+		Sprite (Make ("btn1tool", 9, -0.5f));
+		Sprite (Make ("btn2tool", 9, -0.5f));
+		Make ("btn3tool1", 0, 0, Sprite (Make ("btn3tool", 9, 0)));
+		Make ("btn4tool1", 0, 0.4f, Sprite (Make ("btn4tool", 9, -1.2f)));
+		Make ("btn5tool1", 0, 0.4f, Sprite (Make ("btn5tool", 9, -0.8f)));
+		foreach (string sound in new[] { "click", "spray", "Mirror Clean", "weldingspark", "airpump", "buffmachine" })
+			Make (sound, 0, 0).AddComponent<AudioSource> ();
+	}
+
+	static GameObject Truck (string name, GameObject[] sparks, int first)
+	{
+		GameObject truck = Make (name, 0, -0.5f);
+		Sprite (Make ("spray1", 0, 0, truck), 0);
+		for (int i = 1; i <= 3; i++)
+		{
+			sparks[first + i - 1] = Hidden (Make ("spark" + i, -3 + 2 * i, 0, truck));
+			sparks[first + i - 1].AddComponent<Renderer> ();
+			foreach (string mark in new[] { "mud" + i, "weld" + i, "tyre" + i + "inflat", "scratch" + i })
+				Sprite (Make (mark, -3 + 2 * i, -0.5f, truck));
+		}
+		return Hidden (truck);
 	}
 
 	static void DriveOut ()
