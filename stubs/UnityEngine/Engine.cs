@@ -143,16 +143,21 @@ namespace UnityEngine
 				if (behaviour.started && Live (behaviour))
 					Call (behaviour, "Update", null);
 			foreach (Routine routine in routines.ToList ())
-				if (routine.owner.destroyed || (frameCount > routine.since && frameCount - routine.since >= routine.wait * framesPerSecond - 1e-3 && !Step (routine)))
+			{
+				bool due = frameCount > routine.since && frameCount - routine.since >= routine.wait * framesPerSecond - 1e-3;
+				if (routine.owner.destroyed || due && !Step (routine))
 					routines.Remove (routine);
+			}
 			iTween.Advance ();
 			foreach (Component component in destroyed)
 			{
-				if (component is Behaviour behaviour && behaviour.gameObject.activeInHierarchy)
-					Disable (behaviour);
 				component.gameObject.components.Remove (component);
-				if (component is Behaviour gone)
-					gone.destroyed = true;
+				if (component is Behaviour behaviour)
+				{
+					if (behaviour.gameObject.activeInHierarchy)
+						Disable (behaviour);
+					behaviour.destroyed = true;
+				}
 			}
 			destroyed.Clear ();
 			Load ();
