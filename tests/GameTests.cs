@@ -59,10 +59,11 @@ public class GameTests
 	[Fact]
 	public void SelectionSwitchesTrucksAndKeepsTheChoice ()
 	{
+		bool[] shown () => new[] { "char1", "char2", "back", "forward" }.Select (name => GameObject.Find (name) != null).ToArray ();
 		Assert.Contains ("AdsHandler.ShowAdmobInterstitial", Play ("click forward", 1));
-		Assert.Equal (new[] { false, true, true, false }, new[] { "char1", "char2", "back", "forward" }.Select (name => GameObject.Find (name) != null));
+		Assert.Equal (new[] { false, true, true, false }, shown ());
 		Play ("click back");
-		Assert.Equal (new[] { true, false, false, true }, new[] { "char1", "char2", "back", "forward" }.Select (name => GameObject.Find (name) != null));
+		Assert.Equal (new[] { true, false, false, true }, shown ());
 		Assert.EndsWith ("level 2" + Environment.NewLine, Play ("click forward;click char2"));
 		GameManager game = GameManager.Instance;
 		Assert.Equal (new[] { false, true, false, true }, new[] { game.truck1, game.truck2, game.char1, game.char2 });
