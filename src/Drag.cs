@@ -276,7 +276,7 @@ public class Drag : MonoBehaviour {
 							GameObject.Find("btn5tool").GetComponent <tk2dSprite>().SortingOrder=10;
 							GameObject.Find("buffmachine").GetComponent <AudioSource>().Play();
 							GameManager.Instance.scratch1= true;
-							iTween.Stop(GameObject.Find("btn4tool"));
+							iTween.Stop(GameObject.Find("btn5tool"));
 								Destroy(this.gameObject.GetComponent <Drag>());
 								Destroy(this.gameObject.GetComponent <BoxCollider>());
 							GameManager.Instance.scratch1complete= true;
