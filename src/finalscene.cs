@@ -73,6 +73,9 @@ public class finalscene : MonoBehaviour
 	}
 	void tractoradon()
 	{
+		if (counter == 4) {
+			counter = 0;
+		}
 		counter++;
 		GameObject.Find ("truck").GetComponent<tk2dSprite> ().SetSprite (GameObject.Find ("truck").GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("tractor-1." + counter));
 	}

@@ -100,8 +100,8 @@ public class GameTests
 		string[] wheel = final.Split (Environment.NewLine).Where (line => line.StartsWith ("truck (1)")).ToArray ();
 		Assert.Equal (wheel[0], wheel[1]);
 		Assert.Contains ("btn pos 0.00 1.30 ", final);
-		string colours = Play ("click color;show truck1;click color;show truck1;click color;show truck1;click color;show truck1;click color;show truck1;click addon;show truck");
-		Assert.Equal (new[] { "2.1", "2.2", "2.3", "2.4", "2.1", "1.2" }, colours.Split (Environment.NewLine).Where (line => line.Contains ("sprite")).Select (line => line.Split ("tractor-")[1]));
+		string colours = Play ("click color;show truck1;click color;show truck1;click color;show truck1;click color;show truck1;click color;show truck1;click addon;show truck;click addon;click addon;click addon;show truck");
+		Assert.Equal (new[] { "2.1", "2.2", "2.3", "2.4", "2.1", "1.2", "1.1" }, colours.Split (Environment.NewLine).Where (line => line.Contains ("sprite")).Select (line => line.Split ("tractor-")[1]));
 		Assert.Contains ("sprite tractor-2.1", Play ("click color;show truck1", 4));
 		Assert.EndsWith ("level 0" + Environment.NewLine, Play ("click home"));
 		Assert.EndsWith ("level 1" + Environment.NewLine, Play ("click replay", 4));
