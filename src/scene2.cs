@@ -110,12 +110,13 @@ public class scene2 : MonoBehaviour {
 		// switch on (spark1-3 or spark4-6).
 		if (GameManager.Instance.truck1==true) {
 			if (GameManager.Instance.weld1) {
-				// This block runs every frame while weld1 is true, so the tween, audio Play and
-				// coroutine restart each frame until the fade ends. Several sparks may therefore
+				// This block runs every frame while weld1 is true, so the tween and coroutine
+				// restart each frame until the fade ends. Several sparks may therefore
 				// activate after the 1 s delay.
 				iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",18,"time",3.5,"easetype",iTween.EaseType.easeOutExpo));
 
-				GameObject.Find ("weldingspark").GetComponent<AudioSource> ().Play ();
+				if (!GameObject.Find ("weldingspark").GetComponent<AudioSource> ().isPlaying)
+					GameObject.Find ("weldingspark").GetComponent<AudioSource> ().Play ();
 
 				StartCoroutine(welddelay1());
 
@@ -140,7 +141,8 @@ public class scene2 : MonoBehaviour {
 			if (GameManager.Instance.weld2) {
 				iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",-5,"time",3.5,"easetype",iTween.EaseType.easeOutExpo));
 				
-				GameObject.Find ("weldingspark").GetComponent<AudioSource> ().Play ();
+				if (!GameObject.Find ("weldingspark").GetComponent<AudioSource> ().isPlaying)
+					GameObject.Find ("weldingspark").GetComponent<AudioSource> ().Play ();
 
 				StartCoroutine(welddelay2());
 
@@ -161,7 +163,8 @@ public class scene2 : MonoBehaviour {
 		if(GameManager.Instance.weld3) {
 			iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",-18,"time",3.5,"easetype",iTween.EaseType.easeOutExpo));
 			
-			GameObject.Find ("weldingspark").GetComponent<AudioSource> ().Play ();
+			if (!GameObject.Find ("weldingspark").GetComponent<AudioSource> ().isPlaying)
+				GameObject.Find ("weldingspark").GetComponent<AudioSource> ().Play ();
 
 			StartCoroutine(welddelay3());
 			
@@ -187,7 +190,8 @@ public class scene2 : MonoBehaviour {
 			if (GameManager.Instance.weld1) {
 				iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",18,"time",3.5,"easetype",iTween.EaseType.easeOutExpo));
 				
-				GameObject.Find ("weldingspark").GetComponent<AudioSource> ().Play ();
+				if (!GameObject.Find ("weldingspark").GetComponent<AudioSource> ().isPlaying)
+					GameObject.Find ("weldingspark").GetComponent<AudioSource> ().Play ();
 				
 				StartCoroutine(welddelay4());
 				
@@ -207,7 +211,8 @@ public class scene2 : MonoBehaviour {
 			if (GameManager.Instance.weld2) {
 				iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",-5,"time",3.5,"easetype",iTween.EaseType.easeOutExpo));
 				
-				GameObject.Find ("weldingspark").GetComponent<AudioSource> ().Play ();
+				if (!GameObject.Find ("weldingspark").GetComponent<AudioSource> ().isPlaying)
+					GameObject.Find ("weldingspark").GetComponent<AudioSource> ().Play ();
 				
 				StartCoroutine(welddelay5());
 				
@@ -228,7 +233,8 @@ public class scene2 : MonoBehaviour {
 			if(GameManager.Instance.weld3) {
 				iTween.RotateTo(GameObject.Find("btn3tool1"),iTween.Hash("z",-18,"time",3.5,"easetype",iTween.EaseType.easeOutExpo));
 				
-				GameObject.Find ("weldingspark").GetComponent<AudioSource> ().Play ();
+				if (!GameObject.Find ("weldingspark").GetComponent<AudioSource> ().isPlaying)
+					GameObject.Find ("weldingspark").GetComponent<AudioSource> ().Play ();
 				
 				StartCoroutine(welddelay6());
 				

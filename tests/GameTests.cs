@@ -145,7 +145,10 @@ public class GameTests
 	{
 		Play (truck == 1 ? "click play;click char1" : "click play;click forward;click char2", 0);
 		scene2 workshop = GameObject.Find ("scene2").GetComponent<scene2> ();
-		Play (Repair);
+		int weld = Repair.IndexOf ("wait 13");
+		Play (Repair.Substring (0, weld) + "wait 2");
+		Assert.True (GameObject.Find ("weldingspark").GetComponent<AudioSource> ().time > 0.5f);
+		Play ("wait 11" + Repair.Substring (weld + "wait 13".Length));
 		foreach (string mark in new[] { "spray1", "mud1", "mud2", "mud3", "weld1", "weld2", "weld3", "tyre1inflat", "tyre2inflat", "tyre3inflat", "scratch1", "scratch2", "scratch3" })
 			Assert.True (Alpha (mark) <= 0, mark);
 		GameObject[] sparks = { workshop.spark1, workshop.spark2, workshop.spark3, workshop.spark4, workshop.spark5, workshop.spark6 };
