@@ -35,7 +35,7 @@ public class MainMenu : MonoBehaviour
 	}
 	void Update ()
 	{
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Application.Quit();
 		}
 	}

@@ -15,7 +15,7 @@ public class SelectionChar : MonoBehaviour {
 
 
 	void Update () {
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			// Prepares an interstitial before leaving this screen.
 			AdsHandler.Instance.InitializeAdmobInterstitial ();
 

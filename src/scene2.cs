@@ -80,9 +80,9 @@ public class scene2 : MonoBehaviour {
 
 	void Update()
 	{
-				// GetKey is true on every frame the key is held, so the load may be requested more
-				// than once before the scene changes.
-				if (Input.GetKey (KeyCode.Escape)) {
+				// GetKeyDown is true only in the frame the key goes down, so a held key does not
+				// reach the scene that loads next.
+				if (Input.GetKeyDown (KeyCode.Escape)) {
 						Application.LoadLevel (Application.loadedLevel - 1);
 		
 		

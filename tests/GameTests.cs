@@ -67,9 +67,9 @@ public class GameTests
 		Assert.EndsWith ("level 2" + Environment.NewLine, Play ("click forward;click char2"));
 		GameManager game = GameManager.Instance;
 		Assert.Equal (new[] { false, true, false, true }, new[] { game.truck1, game.truck2, game.char1, game.char2 });
-		string escape = Play ("key Escape", 1);
+		string escape = Play ("key Escape 0.2", 1);
 		Assert.Contains ("AdsHandler.InitializeAdmobInterstitial", escape);
-		Assert.EndsWith ("level 0" + Environment.NewLine, escape);
+		Assert.EndsWith ("level 0" + Environment.NewLine + "Advertisement.Initialize YOUR_UNITY_ADS_GAME_ID: no ad" + Environment.NewLine, escape);
 	}
 
 	[Fact]
@@ -84,7 +84,7 @@ public class GameTests
 		Assert.Contains ("truck2 pos -9.00 -1.00 rot 0.00 scale 1.00 1.00 inactive", drive);
 		Assert.Equal (7.89f, truck.transform.position.x, 2);
 		Assert.EndsWith ("level 4" + Environment.NewLine, drive);
-		Assert.EndsWith ("level 2" + Environment.NewLine, Play ("key Escape", 3));
+		Assert.EndsWith ("level 2" + Environment.NewLine, Play ("key Escape 0.2", 3));
 	}
 
 	[Fact]
@@ -170,6 +170,6 @@ public class GameTests
 		Assert.Contains ("btn4tool pos 3.80 -1.20 ", pump);
 		Assert.Equal (1, Alpha ("tyre2inflat"));
 		Assert.Contains ("btn5 is disabled", pump);
-		Assert.EndsWith ("level 1" + Environment.NewLine, Play ("key Escape"));
+		Assert.EndsWith ("level 1" + Environment.NewLine + "AdsHandler.ShowAdmobInterstitial: no ad" + Environment.NewLine, Play ("key Escape 0.2"));
 	}
 }

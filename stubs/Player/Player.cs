@@ -4,7 +4,7 @@
 //   click NAME        clicks the button of the active object NAME during the next frame
 //   drag NAME X Y S   presses the mouse on NAME, moves it to the world point X Y, holds it there
 //                     for S seconds, then lets go
-//   key Escape        holds the key during one frame
+//   key Escape [S]    presses the key and holds it during one frame, or for S seconds
 //   show NAME         prints where NAME stands and what it shows
 using System;
 using System.Globalization;
@@ -54,7 +54,7 @@ public static class Player
 					Drag (string.Join (" ", words.Skip (1).SkipLast (3)), Number (words[^3]), Number (words[^2]), Number (words[^1]));
 					break;
 				case "key":
-					Key (name);
+					Key (words[1], words.Length > 2 ? Number (words[2]) : 0);
 					break;
 				case "show":
 					Show (name);
@@ -127,14 +127,19 @@ public static class Player
 		Engine.Frame (() => mouse ("OnMouseUp"));
 	}
 
-	static void Key (string name)
+	static void Key (string name, float seconds)
 	{
 		if (!Enum.TryParse (name, out KeyCode key))
 		{
 			Console.WriteLine ("unknown key " + name);
 			return;
 		}
-		Engine.Frame (() => Input.held.Add (key));
+		Engine.Frame (() => {
+			Input.held.Add (key);
+			Input.down.Add (key);
+		});
+		Input.down.Clear ();
+		Frames (seconds - 1f / Engine.framesPerSecond, null);
 		Input.held.Clear ();
 	}
 
