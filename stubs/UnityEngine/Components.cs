@@ -58,17 +58,10 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public bool isPlaying { get; private set; }
-		int startFrame;
-
-		/// <summary>
-		/// The playback position in seconds: Play starts the clip from its beginning.
-		/// </summary>
-		public float time { get { return isPlaying ? (float)(Engine.frameCount - startFrame) / Engine.framesPerSecond : 0; } }
 
 		public void Play ()
 		{
 			isPlaying = true;
-			startFrame = Engine.frameCount;
 		}
 	}
 
