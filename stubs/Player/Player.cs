@@ -134,13 +134,9 @@ public static class Player
 			Console.WriteLine ("unknown key " + name);
 			return;
 		}
-		Engine.Frame (() => {
-			Input.held.Add (key);
-			Input.down.Add (key);
-		});
+		Engine.Frame (() => Input.down.Add (key));
 		Input.down.Clear ();
 		Frames (seconds - 1f / Engine.framesPerSecond, null);
-		Input.held.Clear ();
 	}
 
 	/// <summary>

@@ -19,17 +19,11 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode> ();
 		/// <summary>
 		/// The keys pressed in this frame.
 		/// </summary>
 		internal static readonly HashSet<KeyCode> down = new HashSet<KeyCode> ();
 		public static Vector3 mousePosition { get; internal set; }
-
-		public static bool GetKey (KeyCode key)
-		{
-			return held.Contains (key);
-		}
 
 		public static bool GetKeyDown (KeyCode key)
 		{
