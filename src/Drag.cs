@@ -12,12 +12,12 @@ using Holoville.HOTween;
 public class Drag : MonoBehaviour {
 	private Vector3  screenPoint;
 	private Vector3 offset;
-	public Vector3 postion;
+	public Vector3 startPosition;
 	public event Action ActionDownEvent;
     public event Action ActionMoveEvent;
     public event Action ActionUpEvent;
 	
-	private Vector3 Obj;
+	private Vector3 startLocalPosition;
 
 	#region OnMouse MethodsCode
 	void OnMouseDown()	
@@ -66,9 +66,9 @@ public class Drag : MonoBehaviour {
 	void Start () 
 	{
 		// Start position for the snap-back in OnMouseUp.
-		Obj = this.transform.localPosition;
+		startLocalPosition = this.transform.localPosition;
 
-		postion = gameObject.transform.position;
+		startPosition = gameObject.transform.position;
 	}
 	
 	void OnMouseDrag()
@@ -361,30 +361,30 @@ void OnMouseUp()
 			// Start.
 			if(this.gameObject.transform.name == "btn1tool" )
 			{
-					this.gameObject.transform.localPosition = Obj;
+					this.gameObject.transform.localPosition = startLocalPosition;
 			}
 
 			if(this.gameObject.transform.name == "btn1tool" )
 			{
-				this.gameObject.transform.localPosition = Obj;
+				this.gameObject.transform.localPosition = startLocalPosition;
 				GameObject.Find("spray").GetComponent <AudioSource>().Stop();
 				
 			}
 
 			if(this.gameObject.transform.name == "btn2tool" )
 			{
-				this.gameObject.transform.localPosition = Obj;
+				this.gameObject.transform.localPosition = startLocalPosition;
 				GameObject.Find("Mirror Clean").GetComponent <AudioSource>().Stop();
 			}
 
 			if(this.gameObject.transform.name == "btn4tool" )
 			{
-				this.gameObject.transform.localPosition = Obj;
+				this.gameObject.transform.localPosition = startLocalPosition;
 			}
 
 			if(this.gameObject.transform.name == "btn5tool" )
 			{
-				this.gameObject.transform.localPosition = Obj;
+				this.gameObject.transform.localPosition = startLocalPosition;
 			}
 
 		}
