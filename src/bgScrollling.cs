@@ -25,10 +25,10 @@ public class bgScrollling : MonoBehaviour {
 		Debug.Log("X1 :" + xOffset);
 		
 		// Create the new offset
-		Vector2 savedOffsetx = new Vector2 (xOffset, 0);
+		Vector2 offset = new Vector2 (xOffset, 0);
 		
 		// Actually set the offset
-		GetComponent<Renderer>().sharedMaterial.SetTextureOffset ("_MainTex", savedOffsetx);
+		GetComponent<Renderer>().sharedMaterial.SetTextureOffset ("_MainTex", offset);
 	}
 	
 	void OnDisable () {
