@@ -254,8 +254,8 @@ public class scene2 : MonoBehaviour {
 			}
 		}
 
-			// tyreNair marks which tyre is current. tyreNaircomplete is set elsewhere, presumably
-			// while the pump sits on that tyre. Both must hold before inflating.
+			// tyreNair marks which tyre is current. Drag sets tyreNaircomplete when the pump is
+			// dropped on that tyre. Both must hold before inflating.
 			if (GameManager.Instance.tyre1air && GameManager.Instance.tyre1aircomplete) {
 						iTween.MoveTo (GameObject.Find ("btn4tool1"), iTween.Hash ("y", 0.53, "islocal", true, "easetype", iTween.EaseType.easeOutExpo, "looptype", iTween.LoopType.pingPong));
 						// 0.003 per frame takes about 333 frames, about 5.6 s at 60 fps, for an
